@@ -14,7 +14,9 @@ public class Program {
 		layOut(Application.loadedLevelName);
 		spawnGold(new Vector3(10, 10, 14)).setSaw();
 		new GameObject("Decoy").AddComponent<IllusionBehaviourScript>();
-		play(1.1f);
+		play(0.1f);
+		say("decoy starts", at("Decoy"));
+		play(1);
 		say("after 1.1 s: sawing gold, decoy", at("GoldTarget"), at("Decoy"));
 		Time.timeScale = 0;
 		play(1);
