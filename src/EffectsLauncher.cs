@@ -21,8 +21,8 @@ public class EffectsLauncher : MonoBehaviour {
 
 	public static string SOUNDDRAWBOW = "drawbow";
 	public static string SOUNDSHOOTARROW = "shootbow";
-	public static string SOUNDHITTARGET = "hitbonus";
-	public static string SOUNDHITBONUS = "hitnormal";
+	public static string SOUNDHITTARGET = "hitnormal";
+	public static string SOUNDHITBONUS = "hitbonus";
 	public static string SOUNDHITGOLD = "hitgold";
 	public static string SOUNDHITNEGATIVE = "hitnegative";
 	public static string SOUNDFADE = "vanish";
