@@ -33,9 +33,9 @@ public class GoldTargetBehavior : MonoBehaviour {
 	}
 	
 	public void eraseTarget(){
-		GameObject TargetGenerate = GameObject.Find ("TargetGenerator");
-		TargetGenerate.GetComponent<EffectsLauncher> ().spawnEffectAtLocation (this.transform.position, EffectsLauncher.TARGETDISAPPEAR);
-		TargetGenerate.GetComponent<EffectsLauncher> ().playSoundOnPlayer (EffectsLauncher.SOUNDFADE);
+		GameObject targetGenerator = GameObject.Find ("TargetGenerator");
+		targetGenerator.GetComponent<EffectsLauncher> ().spawnEffectAtLocation (this.transform.position, EffectsLauncher.TARGETDISAPPEAR);
+		targetGenerator.GetComponent<EffectsLauncher> ().playSoundOnPlayer (EffectsLauncher.SOUNDFADE);
 		Destroy (this.gameObject);
 	}
 	
@@ -63,9 +63,9 @@ public class GoldTargetBehavior : MonoBehaviour {
 			pointsSystemScript.addPoints(500);
 			// Each gold hit adds one to the shared streak counter.
 			PointSystem.consecutive =  PointSystem.consecutive + 1;
-			GameObject TargetGenerate = GameObject.Find ("TargetGenerator");
-			TargetGenerate.GetComponent<EffectsLauncher>().spawnEffectAtLocation(this.transform.position, EffectsLauncher.GOLDTARGETHIT);
-			TargetGenerate.GetComponent<EffectsLauncher>().playSoundOnPlayer(EffectsLauncher.SOUNDHITGOLD);
+			GameObject targetGenerator = GameObject.Find ("TargetGenerator");
+			targetGenerator.GetComponent<EffectsLauncher>().spawnEffectAtLocation(this.transform.position, EffectsLauncher.GOLDTARGETHIT);
+			targetGenerator.GetComponent<EffectsLauncher>().playSoundOnPlayer(EffectsLauncher.SOUNDHITGOLD);
 			Destroy (this.gameObject);
 		}
 	}

@@ -11,15 +11,15 @@ public class IllusionBehaviourScript : MonoBehaviour {
 	private int numberOfSubPaths;
 	// Use this for initialization
 	void Start () {
-		GameObject TargetGenerator = GameObject.Find("TargetGenerator");
-		scriptGenerate = TargetGenerator.GetComponent<TargetGenerate>();
+		GameObject targetGenerator = GameObject.Find("TargetGenerator");
+		scriptGenerate = targetGenerator.GetComponent<TargetGenerate>();
 		generatePath();
 	}
 	
 	public void eraseTarget(){
-		GameObject TargetGenerate = GameObject.Find ("TargetGenerator");
-		TargetGenerate.GetComponent<EffectsLauncher> ().spawnEffectAtLocation (this.transform.position, EffectsLauncher.TARGETDISAPPEAR);
-		TargetGenerate.GetComponent<EffectsLauncher> ().playSoundOnPlayer (EffectsLauncher.SOUNDFADE);
+		GameObject targetGenerator = GameObject.Find ("TargetGenerator");
+		targetGenerator.GetComponent<EffectsLauncher> ().spawnEffectAtLocation (this.transform.position, EffectsLauncher.TARGETDISAPPEAR);
+		targetGenerator.GetComponent<EffectsLauncher> ().playSoundOnPlayer (EffectsLauncher.SOUNDFADE);
 		Destroy (this.gameObject);
 	}
 	
