@@ -65,11 +65,11 @@ public class EffectsLauncher : MonoBehaviour {
 		windfx.transform.position = new Vector3 (-4, -12, 14);
 	}
 	public void playSoundOnPlayer(string soundName){
-		GameObject script = GameObject.Find("dfguimethodsplacer");
-		MainMenuScript scriptcall = script.GetComponent<MainMenuScript> ();
+		GameObject menuObject = GameObject.Find("dfguimethodsplacer");
+		MainMenuScript menuScript = menuObject.GetComponent<MainMenuScript> ();
 		// soundVolume is on a 0–100 scale, so 75 plays at 0.75. A "dfguimethodsplacer" object with
 		// MainMenuScript must be in the scene.
-		float finalVolume = scriptcall.soundVolume/100.0f;
+		float finalVolume = menuScript.soundVolume/100.0f;
 		MasterAudio.PlaySound (soundName, finalVolume);
 		
 	}
