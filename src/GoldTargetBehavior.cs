@@ -10,7 +10,7 @@ public class GoldTargetBehavior : MonoBehaviour {
 	public static int STATE_CHILLING = 1;
 	public static int STATE_ROTATING = 2;
 	
-	private int state = 1;
+	private int state = STATE_CHILLING;
 	
 	private Vector3[] path;
 	private PointSystem pointsSystemScript;
