@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Program;
 
-// The jobs of ../shared/JOBS.md in the scenes as the start lays them out, one after another.
+// The scripts' jobs in the scenes as the start lays them out, one after another.
 public class JobTests {
 	System.IO.StringWriter sounds = new();
 	EffectsLauncher effects;
